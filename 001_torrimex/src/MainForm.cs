@@ -544,7 +544,10 @@ namespace torrimex
 		{
 			Send_log SendLogForm = new Send_log();
 			
-			SendLogForm.show_custom();
+			if(SendLogForm.show_custom() == DialogResult.OK)
+			{
+				SendLogs();
+			}
 		}
 		
 		void SendLogs()

@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using lorvaNo;
+using lorvano;
 using System.Collections;
 using System.Runtime.Serialization.Formatters;
 using System.Runtime.Serialization.Formatters.Binary;
