@@ -5,7 +5,7 @@ namespace torrimex
 {
 	/// <summary>
 	/// Blocking message: shows sMessage under the title sTitle, then restores the placeholders, so
-	/// set both before every call. Safe from a worker thread (auto_update shows it from its own).
+	/// set both before every call.
 	/// </summary>
 	public class MyMsg
 	{
@@ -14,6 +14,15 @@ namespace torrimex
 
 		public void show()
 		{
+			// A dialog disables the open windows from the thread that shows it (under Mono, those of
+			// every thread), so a worker thread's message (auto_update) is shown on the thread of
+			// the open window; the worker waits until it is closed.
+			Form owner = (Application.OpenForms.Count > 0) ? Application.OpenForms[0] : null;
+			if (owner != null && owner.InvokeRequired)
+			{
+				owner.Invoke(new MethodInvoker(this.show));
+				return;
+			}
 			MessageBox.Show(sMessage, sTitle);
 			this.reset();
 		}
