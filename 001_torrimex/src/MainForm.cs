@@ -600,6 +600,7 @@ namespace torrimex
 		void JoueursToolStripMenuItemClick(object sender, EventArgs e)
 		{
 			ZALNETECBrowser browser = new ZALNETECBrowser();
+			browser.sTitle = "Joueurs";
 			browser.showWithUrl(Common.sfpsettings.url_userday);
 		}
 		
@@ -607,6 +608,7 @@ namespace torrimex
 		{
 			ZALNETECBrowser browser = new ZALNETECBrowser();
 			browser.changeSize(1200, 700);
+			browser.sTitle = "Forum";
 			browser.showWithUrl(Common.sfpsettings.url_forum);
 		}
 		void Button1Click(object sender, EventArgs e)
@@ -748,6 +750,7 @@ namespace torrimex
 		{
 			ZALNETECBrowser browser = new ZALNETECBrowser();
 			browser.changeSize(1200, 700);
+			browser.sTitle = "Forum";
 			browser.showWithUrl(Common.sfpsettings.url_forum);
 		}
 		void Bt_changelogMouseEnter(object sender, EventArgs e)
@@ -765,6 +768,7 @@ namespace torrimex
 		{
 			ZALNETECBrowser browser = new ZALNETECBrowser();
 			browser.changeSize(1200, 700);
+			browser.sTitle = "Changelog";
 			browser.showWithUrl(Common.sfpsettings.url_forum_lastchangelog);
 		}
 		void Bt_tsMouseEnter(object sender, EventArgs e)
@@ -796,6 +800,7 @@ namespace torrimex
 		{
 			ZALNETECBrowser browser = new ZALNETECBrowser();
 			browser.changeSize(1200, 700);
+			browser.sTitle = "Guide";
 			browser.showWithUrl(Common.sfpsettings.url_guide);
 		}
 	}
