@@ -324,11 +324,11 @@ namespace torrimex
 			this.bt_play.Enabled = false;
 			downloading = true;
 			// createAndReadIndex runs off the UI thread. Timer_indexTick waits for indexing to be
-			// false and index_done to be true before downloading.
-			Thread thr2 = new Thread( new ThreadStart(createAndReadIndex));
-			thr2.Start();
+			// false and index_done to be true before downloading, so both are set before it starts.
 			index_zalnetec.indexing = true;
 			index_zalnetec.index_done = false;
+			Thread thr2 = new Thread( new ThreadStart(createAndReadIndex));
+			thr2.Start();
 		}
 
 		public void showMajInfo()
