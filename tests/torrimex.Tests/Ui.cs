@@ -129,6 +129,8 @@ namespace torrimex.Tests
 		public void Dispose()
 		{
 			if (Main != null) Main.Dispose();
+			Directory.SetCurrentDirectory(Path.GetTempPath());
+			Directory.Delete(Dir, true);
 		}
 	}
 }
