@@ -95,11 +95,11 @@ namespace Mono.WebKit
 
 		public void Reload(ReloadOption option) { Reload(); }
 		public void Stop() { pending.Stop(); }
-		public bool Back() { return false; }
-		public bool Forward() { return false; }
-		public bool CanGoBack { get { return false; } }
-		public bool CanGoForward { get { return false; } }
-		public int HistoryCount { get { return url == null ? 0 : 1; } }
+		public bool Back() { throw new NotImplementedException(); }
+		public bool Forward() { throw new NotImplementedException(); }
+		public bool CanGoBack { get { throw new NotImplementedException(); } }
+		public bool CanGoForward { get { throw new NotImplementedException(); } }
+		public int HistoryCount { get { throw new NotImplementedException(); } }
 		public void Go(int index) { throw new NotImplementedException(); }
 		public void Go(int index, bool relative) { throw new NotImplementedException(); }
 		public void Home() { throw new NotImplementedException(); }
@@ -154,29 +154,18 @@ namespace Mono.WebKit
 	public class Node : INode
 	{
 		internal List<INode> children = new List<INode>();
-		internal Node parent;
-		internal Document owner;
 
 		public INode AppendChild(INode child)
 		{
-			Node node = (Node)child;
-			if (node.parent != null) node.parent.children.Remove(node);
-			node.parent = this;
-			children.Add(node);
+			children.Add(child);
 			return child;
 		}
 
-		public INode RemoveChild(INode child)
-		{
-			children.Remove(child);
-			((Node)child).parent = null;
-			return child;
-		}
-
-		public INode FirstChild { get { return children.Count > 0 ? children[0] : null; } }
-		public INode LastChild { get { return children.Count > 0 ? children[children.Count - 1] : null; } }
-		public INode Parent { get { return parent; } }
-		public IDocument Owner { get { return owner; } }
+		public INode RemoveChild(INode child) { throw new NotImplementedException(); }
+		public INode FirstChild { get { throw new NotImplementedException(); } }
+		public INode LastChild { get { throw new NotImplementedException(); } }
+		public INode Parent { get { throw new NotImplementedException(); } }
+		public IDocument Owner { get { throw new NotImplementedException(); } }
 
 		public void AttachEventHandler(string eventName, Delegate handler) { }
 		public void AttachEventHandler(string eventName, EventHandler handler) { }
@@ -188,10 +177,10 @@ namespace Mono.WebKit
 		public IntPtr AccessibleObject { get { throw new NotImplementedException(); } }
 		public IAttributeCollection Attributes { get { throw new NotImplementedException(); } }
 		public INodeList ChildNodes { get { throw new NotImplementedException(); } }
-		public virtual string LocalName { get { throw new NotImplementedException(); } }
+		public string LocalName { get { throw new NotImplementedException(); } }
 		public INode Next { get { throw new NotImplementedException(); } }
 		public INode Previous { get { throw new NotImplementedException(); } }
-		public virtual NodeType Type { get { throw new NotImplementedException(); } }
+		public NodeType Type { get { throw new NotImplementedException(); } }
 		public string Value { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
 
 		public event NodeEventHandler Click;
@@ -230,45 +219,41 @@ namespace Mono.WebKit
 		private string tagName;
 		private Dictionary<string, string> attributes = new Dictionary<string, string>();
 
-		public Element(Document owner, string tagName)
+		public Element(string tagName)
 		{
-			this.owner = owner;
 			this.tagName = tagName.ToUpperInvariant();
 		}
 
 		public string TagName { get { return tagName; } }
-		public override string LocalName { get { return tagName.ToLowerInvariant(); } }
-		public override NodeType Type { get { return NodeType.Element; } }
 		public IElement AppendChild(IElement child) { return (IElement)base.AppendChild(child); }
 		public string GetAttribute(string name) { string value; return attributes.TryGetValue(name, out value) ? value : ""; }
 		public void SetAttribute(string name, string value) { attributes[name] = value; }
-		public bool HasAttribute(string name) { return attributes.ContainsKey(name); }
+		public bool HasAttribute(string name) { throw new NotImplementedException(); }
 		public IElementCollection GetElementsByTagName(string id) { ElementList found = new ElementList(); Collect(id, found); return found; }
-		public IElementCollection All { get { return GetElementsByTagName("*"); } }
-		public IElementCollection Children { get { ElementList list = new ElementList(); foreach (INode n in children) if (n is Element) list.Add(n); return list; } }
-
-		public void Blur() { }
-		public void Focus() { }
-		public void ScrollIntoView(bool alignWithTop) { }
-		public int ClientHeight { get { return 0; } }
-		public int ClientWidth { get { return 0; } }
+		public IElementCollection All { get { throw new NotImplementedException(); } }
+		public IElementCollection Children { get { throw new NotImplementedException(); } }
+		public void Blur() { throw new NotImplementedException(); }
+		public void Focus() { throw new NotImplementedException(); }
+		public void ScrollIntoView(bool alignWithTop) { throw new NotImplementedException(); }
+		public int ClientHeight { get { throw new NotImplementedException(); } }
+		public int ClientWidth { get { throw new NotImplementedException(); } }
 		public Stream ContentStream { get { throw new NotImplementedException(); } }
-		public bool Disabled { get; set; }
+		public bool Disabled { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
 		public string InnerHTML { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
 		public string InnerText { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
-		public int OffsetHeight { get { return 0; } }
-		public int OffsetLeft { get { return 0; } }
-		public IElement OffsetParent { get { return null; } }
-		public int OffsetTop { get { return 0; } }
-		public int OffsetWidth { get { return 0; } }
+		public int OffsetHeight { get { throw new NotImplementedException(); } }
+		public int OffsetLeft { get { throw new NotImplementedException(); } }
+		public IElement OffsetParent { get { throw new NotImplementedException(); } }
+		public int OffsetTop { get { throw new NotImplementedException(); } }
+		public int OffsetWidth { get { throw new NotImplementedException(); } }
 		public string OuterHTML { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
 		public string OuterText { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
-		public int ScrollHeight { get { return 0; } }
-		public int ScrollLeft { get; set; }
-		public int ScrollTop { get; set; }
-		public int ScrollWidth { get { return 0; } }
-		public string Style { get { return GetAttribute("style"); } set { SetAttribute("style", value); } }
-		public int TabIndex { get; set; }
+		public int ScrollHeight { get { throw new NotImplementedException(); } }
+		public int ScrollLeft { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
+		public int ScrollTop { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
+		public int ScrollWidth { get { throw new NotImplementedException(); } }
+		public string Style { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
+		public int TabIndex { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
 	}
 
 	public class Document : Node, IDocument
@@ -279,25 +264,23 @@ namespace Mono.WebKit
 		public Document(string url, string text)
 		{
 			this.url = url;
-			this.owner = this;
-			html = new Element(this, "html");
+			html = new Element("html");
 			base.AppendChild(html);
-			html.AppendChild((IElement)new Element(this, "head"));
-			html.AppendChild((IElement)new Element(this, "body"));
+			html.AppendChild((IElement)new Element("head"));
+			html.AppendChild((IElement)new Element("body"));
 			int start = text.IndexOf("<title>", StringComparison.OrdinalIgnoreCase);
 			int end = text.IndexOf("</title>", StringComparison.OrdinalIgnoreCase);
 			Title = (start >= 0 && end > start) ? text.Substring(start + 7, end - start - 7) : "";
 		}
 
-		public IElement CreateElement(string tagName) { return new Element(this, tagName); }
+		public IElement CreateElement(string tagName) { return new Element(tagName); }
 		public IElementCollection GetElementsByTagName(string id) { ElementList found = new ElementList(); Collect(id, found); return found; }
 		/// <summary>Runs nothing: the stand-in has no script engine.</summary>
 		public string InvokeScript(string script) { return null; }
 		public IElement DocumentElement { get { return html; } }
-		public IElement Body { get { return (IElement)html.LastChild; } }
+		public IElement Body { get { throw new NotImplementedException(); } }
 		public string Title { get; set; }
 		public string Url { get { return url; } }
-		public override NodeType Type { get { return NodeType.Document; } }
 
 		public IAttribute CreateAttribute(string name) { throw new NotImplementedException(); }
 		public IElement GetElement(int x, int y) { throw new NotImplementedException(); }
