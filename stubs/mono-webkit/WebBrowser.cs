@@ -197,14 +197,21 @@ namespace Mono.WebKit
 		public event NodeEventHandler OnBlur;
 		public event NodeEventHandler OnFocus;
 
-		internal void Collect(string tagName, ElementList found)
+		public IElementCollection GetElementsByTagName(string id)
+		{
+			ElementList found = new ElementList();
+			Collect(id, found);
+			return found;
+		}
+
+		private void Collect(string tagName, ElementList found)
 		{
 			foreach (INode child in children)
 			{
 				Element element = child as Element;
 				if (element != null)
 				{
-					if (tagName == "*" || string.Equals(element.TagName, tagName, StringComparison.OrdinalIgnoreCase))
+					if (string.Equals(element.TagName, tagName, StringComparison.OrdinalIgnoreCase))
 					{
 						found.Add(element);
 					}
@@ -229,7 +236,6 @@ namespace Mono.WebKit
 		public string GetAttribute(string name) { string value; return attributes.TryGetValue(name, out value) ? value : ""; }
 		public void SetAttribute(string name, string value) { attributes[name] = value; }
 		public bool HasAttribute(string name) { throw new NotImplementedException(); }
-		public IElementCollection GetElementsByTagName(string id) { ElementList found = new ElementList(); Collect(id, found); return found; }
 		public IElementCollection All { get { throw new NotImplementedException(); } }
 		public IElementCollection Children { get { throw new NotImplementedException(); } }
 		public void Blur() { throw new NotImplementedException(); }
@@ -274,7 +280,6 @@ namespace Mono.WebKit
 		}
 
 		public IElement CreateElement(string tagName) { return new Element(tagName); }
-		public IElementCollection GetElementsByTagName(string id) { ElementList found = new ElementList(); Collect(id, found); return found; }
 		/// <summary>Runs nothing: the stand-in has no script engine.</summary>
 		public string InvokeScript(string script) { return null; }
 		public IElement DocumentElement { get { return html; } }
