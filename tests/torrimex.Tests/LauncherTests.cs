@@ -181,16 +181,16 @@ namespace torrimex.Tests
 		}
 
 		[Fact]
-		public void Nightly_mode_downloads_the_newer_setup_and_tells_the_user()
+		public void Nightly_mode_downloads_and_runs_the_newer_setup()
 		{
 			using (Launcher l = new Launcher("nightly_mode%%%1$$$"))
 			using (Dialogs d = new Dialogs())
 			{
 				l.Start();
-				Ui.Until(() => d.Seen.Count == 2);
-				Assert.Equal(new[] { "Maj automatique du launcher", "ERREUR installation maj" }, d.Seen);
+				Ui.Until(() => File.Exists("setup.log") && File.ReadAllText("setup.log").Contains(" ran from " + l.Dir));
+				Assert.Equal(new[] { "Maj automatique du launcher" }, d.Seen);
 				Assert.Equal("1.1.0 (r0)", l.Main.autoU.nextVersion);
-				Assert.Equal(File.ReadAllText(Path.Combine(Ui.Stubs, "ftp", "launcher", "torrimex_setup_1.1.0.exe")), File.ReadAllText("setup.exe"));
+				Assert.Equal(File.ReadAllBytes(Path.Combine(Ui.Stubs, "ftp", "launcher", "torrimex_setup_1.1.0.exe")), File.ReadAllBytes("setup.exe"));
 				Assert.True(Ui.Get<Panel>(l.Main, "panel_autoMaj").Visible);
 			}
 		}
