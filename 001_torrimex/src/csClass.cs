@@ -109,24 +109,27 @@ namespace torrimex
             Common.debug("poid: "+ ConvertirTaille(header_LogFile.Length),true);
         }
 
-        public static void saveLog(string txt){
+        public static void saveLog(string txt, int essais = 10){
             try
             {
-                FileStream fs = File.Open(@"zalnetec_log.log", FileMode.Append);
-                StreamWriter sw = new StreamWriter(fs);
+                using (FileStream fs = File.Open(@"zalnetec_log.log", FileMode.Append))
+                using (StreamWriter sw = new StreamWriter(fs))
+                {
+                    string txt_crypt = Common.CrypterString("\n" + txt);
 
-                string txt_crypt = Common.CrypterString("\n" + txt);
-
-                sw.Write(txt_crypt);
-                sw.Close();
-                fs.Close();
+                    sw.Write(txt_crypt);
+                }
             }
             catch(Exception)
             {
                 
                 System.Threading.Thread.Sleep(10);
-                Common.debug("bug LOG => ["+txt+"]",true);
-                saveLog(txt);
+                // Not to the file, which just failed: a log that can't be written gives up after a few tries.
+                Common.debug("bug LOG => ["+txt+"]");
+                if (essais > 0)
+                {
+                    saveLog(txt, essais - 1);
+                }
             }
         }
 

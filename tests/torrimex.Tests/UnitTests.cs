@@ -85,6 +85,12 @@ namespace torrimex.Tests
 			string log = Common.DecrypterString(File.ReadAllText("zalnetec_log.log"));
 			Assert.StartsWith("\nFichier log cleared !\n***********\nZALNETEC LOG", log);
 			Assert.EndsWith("\nDossier correct", log);
+
+			// A log that can't be written (here a folder stands in its place) is given up, not retried for ever.
+			Directory.SetCurrentDirectory(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName);
+			Directory.CreateDirectory("zalnetec_log.log");
+			Common.debug("Dossier correct", true);
+			Directory.SetCurrentDirectory(Path.GetTempPath());
 		}
 	}
 
