@@ -349,7 +349,10 @@ namespace torrimex
             Common.debug("start connecting",true);
             DateTime oldSocket = DateTime.UtcNow;
 
-            downloadServerFile();
+            if (!downloadServerFile())
+            {
+                return;
+            }
 
             //on teste le speed du serveur
             TimeSpan elapsedTime = DateTime.UtcNow - oldSocket;
@@ -359,7 +362,7 @@ namespace torrimex
             connected = true;
         }
 
-        public void downloadServerFile()
+        public bool downloadServerFile()
         {
             try
             {
@@ -368,11 +371,12 @@ namespace torrimex
 
                 // fichier liste mod
                 client.DownloadFile(server_uri+"/mod_list.txt", "mod_list.txt");
-
+                return true;
             }
             catch (WebException e)
             {
                 Common.debug(e.ToString(),true);
+                return false;
             }
         }
 
@@ -438,6 +442,12 @@ namespace torrimex
             this.sw.Stop();
             this.sw.Reset();
             this.cur_speed = Common.ConvertirTaille((long)0);
+            if (e.Error != null || e.Cancelled)
+            {
+                // A failed file is not counted, so the download never shows as finished.
+                Common.debug("Erreur téléchargement => " + this.files_list[this.next_file_key] + " " + e.Error, true);
+                return;
+            }
 
             this.files_downloaded = this.files_downloaded + 1;
             this.next_file_key = this.next_file_key + 1;

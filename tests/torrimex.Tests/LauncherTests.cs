@@ -68,7 +68,38 @@ namespace torrimex.Tests
 				Assert.Equal(Served("@zalnetec_core/addons/core.pbo").Length + Served("@zalnetec_maps/addons/maps.pbo").Length, l.Main.index_zalnetec.total_octect);
 				Assert.False(l.Main.autoU.hasMaj);
 				Ui.Until(() => LaunchesToday() == launches + 1);
+
+				// Refused by the FTP server: nothing was downloaded, so it is not connected.
+				Common.sfpsettings.ftpMaj_pwd = "faux";
+				ftpClass refused = new ftpClass(l.Main);
+				refused.startInit_connection();
+				refused.ftp_thread.Join();
+				Assert.False(refused.connected);
 			}
+		}
+
+		[Fact]
+		public void A_mod_file_that_fails_to_download_keeps_play_disabled()
+		{
+			using (Launcher l = new Launcher())
+			using (new Dialogs())
+			using (new FileStream(Path.Combine(l.Game, "@zalnetec_core", "addons", "core.pbo"), FileMode.Open, FileAccess.Read, FileShare.Read))
+			{
+				// The game holds core.pbo open: it is indexed, but can't be written.
+				new splash();
+				l.Main = (MainForm)Application.OpenForms["MainForm"];
+				Ui.Until(() => l.Status == "Téléchargement des fichiers" && !Ui.Get<WebClient>(l.Main.ftp, "client").IsBusy);
+				Pump();
+				Assert.Equal("Téléchargement des fichiers", l.Status);
+				Assert.False(Ui.Get<PictureBox>(l.Main, "bt_play").Enabled);
+			}
+		}
+
+		/// <summary>Lets what is under way end: a second of the message loop.</summary>
+		static void Pump()
+		{
+			DateTime end = DateTime.Now.AddSeconds(1);
+			Ui.Until(() => DateTime.Now > end);
 		}
 
 		[Fact]
