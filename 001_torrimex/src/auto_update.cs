@@ -141,6 +141,12 @@ namespace torrimex
         {
             Common.debug("fin téléchargement du fichier setup");
             this.downloading = false;
+            if (e.Error != null || e.Cancelled)
+            {
+                // Nothing complete was downloaded: no setup is run.
+                Common.debug("auto_update DL ERROR msg => " + (e.Error != null ? e.Error.Message : "annulé"), true);
+                return;
+            }
             this.downloaded = true;
             percentage = 100;
 

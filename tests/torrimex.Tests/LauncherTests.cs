@@ -223,6 +223,15 @@ namespace torrimex.Tests
 				Assert.Equal("1.1.0 (r0)", l.Main.autoU.nextVersion);
 				Assert.Equal(File.ReadAllBytes(Path.Combine(Ui.Stubs, "ftp", "launcher", "torrimex_setup_1.1.0.exe")), File.ReadAllBytes("setup.exe"));
 				Assert.True(Ui.Get<Panel>(l.Main, "panel_autoMaj").Visible);
+
+				// A release the server does not have: nothing is run.
+				File.Delete("setup.log");
+				l.Main.autoU.nextMaj.sFileName = "absent.exe";
+				l.Main.autoU.downloadSetup();
+				Ui.Until(() => !l.Main.autoU.downloading);
+				Pump();
+				Assert.Equal(new[] { "Maj automatique du launcher" }, d.Seen);
+				Assert.False(File.Exists("setup.log"));
 			}
 		}
 
