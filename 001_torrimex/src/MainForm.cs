@@ -144,6 +144,7 @@ namespace torrimex
 			bool retour = false;
 			// A folder counts as the game folder only if arma3.exe is in it.
 			retour = File.Exists(folder_path+"//arma3.exe");
+			correct_folder = retour;
 		
 			if(retour)
 			{
@@ -161,10 +162,10 @@ namespace torrimex
 										"c://programmes files/steam/steamapps/common/Arma3";
 				this.mymsg.show();
 				// A confirmed selection saves the new path and checks it again. The prompt repeats
-				// until the folder is valid or the dialog is cancelled.
+				// until the folder is valid or the dialog is cancelled; the last check's result stands.
 				openFolder();
+				retour = correct_folder;
 			}
-			correct_folder = retour;
 			
 			return retour;
 		}

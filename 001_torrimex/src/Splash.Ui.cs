@@ -47,6 +47,7 @@ namespace torrimex
 		{
 			bool rslt = false;
 			rslt = System.IO.File.Exists(folder_path + "//arma3.exe");
+			correct_folder = rslt;
 			if (rslt)
 			{
 				Common.debug("Dossier correct");
@@ -62,8 +63,8 @@ namespace torrimex
 				mymsg.show();
 				
 				this.openFolder();
+				rslt = correct_folder;
 			}
-			correct_folder = rslt;
 			return rslt;
 		}
 

@@ -132,10 +132,18 @@ namespace torrimex.Tests
 		[Fact]
 		public void Settings_dialog_saves_the_options_and_hands_the_volume_to_the_intro()
 		{
+			string folder = null;
 			using (Launcher l = new Launcher())
 			using (new Dialogs(f =>
 			{
+				if (f.Text == "Browse For Folder")
+				{
+					// The picker starts on the game folder: OK picks it.
+					f.AcceptButton.PerformClick();
+					return true;
+				}
 				if (!(f is settingForm)) return Dialogs.Close(f);
+				if (folder != null) Ui.Get<TextBox>(f, "text_path").Text = folder;
 				Ui.Get<TextBox>(f, "text_username").Text = "joueur";
 				Ui.Get<TextBox>(f, "text_param").Text = "-window";
 				Ui.Get<NumericUpDown>(f, "num_volume").Value = 30;
@@ -150,6 +158,12 @@ namespace torrimex.Tests
 					File.ReadAllText("Settings.txt"));
 				HtmlElementCollection scripts = Ui.Get<WebBrowser>(l.Main, "webBrowser1").Document.GetElementsByTagName("script");
 				Assert.Equal("function try_volume(){volume_sound = 0.3;}", scripts[scripts.Count - 1].GetAttribute("text"));
+				Assert.True(l.Main.correct_folder);
+
+				// A folder without the game, then the game folder picked when asked: the folder is correct.
+				folder = l.Dir;
+				Ui.Call(l.Main, "Panel_bt_settingsClick", null, EventArgs.Empty);
+				Assert.StartsWith("SelectedPath%%%" + l.Game + "$$$", File.ReadAllText("Settings.txt"));
 				Assert.True(l.Main.correct_folder);
 			}
 		}
