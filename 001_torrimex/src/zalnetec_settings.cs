@@ -37,6 +37,7 @@ namespace torrimex
 
         public zalnetec_settings()
         {
+            ste.ReadConfig(false);
             if (ste.GetOption("server_mod","false") == "true")
             {
                 server_mod = true;

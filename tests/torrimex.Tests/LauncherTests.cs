@@ -105,8 +105,9 @@ namespace torrimex.Tests
 		[Fact]
 		public void Remote_settings_fix_a_stored_volume_with_a_point()
 		{
-			using (Launcher l = new Launcher("volume%%%0.5$$$"))
+			using (Launcher l = new Launcher("volume%%%0.5$$$server_mod%%%true$$$"))
 			{
+				Assert.True(Common.sfpsettings.server_mod);
 				Common.sfpsettings.fillSettings();
 				Assert.Equal("50", Common.ste.GetOption("volume"));
 				Assert.Equal("ftp://launcher-server.example:2121/mods", Common.sfpsettings.ftpMaj_uri);
