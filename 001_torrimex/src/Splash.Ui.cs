@@ -113,16 +113,20 @@ namespace torrimex
 
 		void TimerEndTick(object sender, EventArgs e)
 		{
-			// Stopped first so ShowMain runs only once per start.
+			// Stopped first so the tick runs only once per start.
 			timerEnd.Stop();
 			this.ShowMain();
 		}
 		
 		void ShowMain()
 		{
-			mw = new MainForm();
+			// check_folder may have opened MainForm already: there is only one.
+			if (mw == null)
+			{
+				mw = new MainForm();
+			}
 			mw.Show();
-			this.Dispose(false);
+			this.Dispose(true);
 		}
 		
 		int Effect_stade = 1;
@@ -156,13 +160,13 @@ namespace torrimex
 		private bool indexing_reported = false;
 		
 		/// <summary>
-		/// Reads mw, so mw must exist before FormReady starts this timer. Waits for a correct
-		/// folder, then the connection; update and indexing notices show once each.
+		/// Waits for MainForm (none until a correct folder is picked) and its correct folder, then
+		/// the connection; update and indexing notices show once each.
 		/// </summary>
 		void Timer_checkTick(object sender, EventArgs e)
 		{
 			#region check folder
-			if (!mw.correct_folder)
+			if (mw == null || !mw.correct_folder)
 			{
 				timer_check.Enabled = true;
 			}
