@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using lorvano;
 using System.Collections;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.IO;
@@ -123,15 +124,28 @@ namespace torrimex
             Stream materialStream_server = File.Open("server.xml", FileMode.Open);
             BinaryFormatter materialSerializer_server = new BinaryFormatter();
             materialSerializer_server.AssemblyFormat = FormatterAssemblyStyle.Simple;
-            server = (Directory_Maj)materialSerializer_server.Deserialize(materialStream_server);
-            materialStream_server.Close();
+            materialSerializer_server.Binder = new index_binder();
+            try
+            {
+                server = (Directory_Maj)materialSerializer_server.Deserialize(materialStream_server);
+            }
+            finally
+            {
+                materialStream_server.Close();
+            }
 
 
             //fichier client
             materialStream_server = File.Open("client.xml", FileMode.Open);
             materialSerializer_server.AssemblyFormat = FormatterAssemblyStyle.Simple;
-            client = (Directory_Maj)materialSerializer_server.Deserialize(materialStream_server);
-            materialStream_server.Close();
+            try
+            {
+                client = (Directory_Maj)materialSerializer_server.Deserialize(materialStream_server);
+            }
+            finally
+            {
+                materialStream_server.Close();
+            }
             compareIndex(client, server);
 
             index_done = true;
@@ -157,8 +171,15 @@ namespace torrimex
             Stream materialStream_server = File.Open("server.xml", FileMode.Open);
             BinaryFormatter materialSerializer_server = new BinaryFormatter();
             materialSerializer_server.AssemblyFormat = FormatterAssemblyStyle.Simple;
-            server = (Directory_Maj)materialSerializer_server.Deserialize(materialStream_server);
-            materialStream_server.Close();
+            materialSerializer_server.Binder = new index_binder();
+            try
+            {
+                server = (Directory_Maj)materialSerializer_server.Deserialize(materialStream_server);
+            }
+            finally
+            {
+                materialStream_server.Close();
+            }
 
             materialStream_server = File.Open("server_last.xml", FileMode.Open);
             try
@@ -246,5 +267,24 @@ namespace torrimex
         }
 
       
+    }
+
+    /// <summary>
+    /// The index files come from the update server: they may bring back the index's own types
+    /// and no other.
+    /// </summary>
+    sealed class index_binder : SerializationBinder
+    {
+        static readonly Type[] types = { typeof(Directory_Maj), typeof(Files_Maj), typeof(Hashtable) };
+
+        public override Type BindToType(string assemblyName, string typeName)
+        {
+            foreach (Type t in types)
+            {
+                if (t.FullName == typeName)
+                    return t;
+            }
+            throw new SerializationException("Type refusé dans l'index => " + typeName);
+        }
     }
 }
