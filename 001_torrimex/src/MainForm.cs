@@ -672,6 +672,8 @@ namespace torrimex
 			bt_play.Image = images.bt_on_03;
 			else
 			bt_play.Image = images.bt_off_03; 
+			// A change during the hover is what leaving the button restores.
+			last_bt_play_state = bt_play.Image;
 		}
 		
 		void Timer_slideshowTick(object sender, EventArgs e)
