@@ -589,7 +589,7 @@ namespace torrimex
 		public void sendInfoLaunching()
 		{
 			string app_version = autoU.About;
-			string post_data = "pseudo="+Common.ste.GetOption("username", "unknow_launcher");
+			string post_data = "pseudo="+HttpUtility.UrlEncode(Common.ste.GetOption("username", "unknow_launcher"));
 			post_data += "&appversion="+HttpUtility.UrlEncode(app_version);
 			post_data += "&bLaunching=1";
 			post_data += "&bNightly="+Common.ste.GetOption("nightly_mode", "0") ;
