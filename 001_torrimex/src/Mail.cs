@@ -38,6 +38,11 @@ namespace torrimex
                MessageBox.Show(ex.Message.ToString() + "Erreur survenu lors de la communication avec le Developeur", "Erreur", MessageBoxButtons.OK, MessageBoxIcon.Error);
                return ;
            }
+           finally
+           {
+               client.Dispose();
+               msg.Dispose();
+           }
        }
 
        public static string getSytemInfo() 
