@@ -37,7 +37,8 @@ namespace lorvano
 
         public void setVal(double newVal)
         {
-            this.val = newVal;
+            // A value past either end is held to it, so val stays within min..max.
+            this.val = Math.Max(this.min, Math.Min(this.max, newVal));
             // A zero step only redraws the bar and caption for the new value.
             this.changeP1(0);
         }
