@@ -67,14 +67,14 @@ namespace torrimex
                 {
                     string xmlstr = wc.DownloadString(new Uri(url));
                     this.settings.parseXml(xmlstr);
+                    // Without the settings (server unreachable), the addresses stay unset: no crash at start.
+                    this.setValueFromSettingsXML();
                 }
                 catch (Exception ex)
                 {
                     Common.debug("Get XML Settings ERROR url => " + url + " msg => " + ex.Message, true);
                 }
             }
-
-            this.setValueFromSettingsXML();
 
         }
 
