@@ -371,7 +371,7 @@ namespace torrimex
 			this.panel_bt_settings.TabIndex = 21;
 			this.panel_bt_settings.TabStop = false;
 			this.panel_bt_settings.Click += new System.EventHandler(this.Panel_bt_settingsClick);
-			this.panel_bt_settings.MouseEnter += new System.EventHandler(this.Bt_SettingsMouseHover);
+			this.panel_bt_settings.MouseEnter += new System.EventHandler(this.Bt_SettingsMouseEnter);
 			this.panel_bt_settings.MouseLeave += new System.EventHandler(this.Bt_SettingsMouseLeave);
 			// 
 			// panel_autoMaj
@@ -483,7 +483,7 @@ namespace torrimex
 			this.bt_play.TabStop = false;
 			this.bt_play.EnabledChanged += new System.EventHandler(this.Bt_playEnabledChanged);
 			this.bt_play.Click += new System.EventHandler(this.Bt_playClick);
-			this.bt_play.MouseEnter += new System.EventHandler(this.Bt_playMouseHover);
+			this.bt_play.MouseEnter += new System.EventHandler(this.Bt_playMouseEnter);
 			this.bt_play.MouseLeave += new System.EventHandler(this.Bt_playMouseLeave);
 			// 
 			// slide_show1

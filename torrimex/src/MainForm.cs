@@ -686,7 +686,7 @@ namespace torrimex
 			timer_slideshow.Start();
 		}
 		
-		void Bt_playMouseHover(object sender, EventArgs e)
+		void Bt_playMouseEnter(object sender, EventArgs e)
 		{
 			// Saves the current on or off image so that leaving the button restores it.
 			last_bt_play_state = bt_play.Image;
@@ -698,7 +698,7 @@ namespace torrimex
 			bt_play.Image = last_bt_play_state;
 		}
 		
-		void Bt_SettingsMouseHover(object sender, EventArgs e)
+		void Bt_SettingsMouseEnter(object sender, EventArgs e)
 		{
 			// The previous image is stored under the control's name and restored on MouseLeave.
 			this.last_bt_state[panel_bt_settings.Name] = panel_bt_settings.Image;
