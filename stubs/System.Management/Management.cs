@@ -1,5 +1,5 @@
 // Stand-in for System.Management: WMI is a service of the Windows host, and Mono's assembly throws
-// NotImplementedException. Only the members the launcher calls (Mail.getSytemInfo), answering the
+// NotImplementedException. Only the members the launcher calls (Mail.getSystemInfo), answering the
 // class Win32_OperatingSystem from this machine: the country of the current culture, the machine
 // name and the user name.
 using System.Collections;

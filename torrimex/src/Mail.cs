@@ -25,7 +25,7 @@ namespace torrimex
            msg.From = new MailAddress("launcher@mail.example", "Programme_TorriMex");
            msg.To.Add(new MailAddress("developer@mail.example", "Developpeur"));
            msg.IsBodyHtml = true;
-           msg.Body = messagebody + "<br><br>*********************************SystemInfo: " + getSytemInfo() + "\n" + DateTime.Now.ToString();
+           msg.Body = messagebody + "<br><br>*********************************SystemInfo: " + getSystemInfo() + "\n" + DateTime.Now.ToString();
            SmtpClient client = new SmtpClient("smtp.mail.example", 587);
            client.Credentials = new NetworkCredential("developer@mail.example", "<SMTP_PASSWORD>");
            try
@@ -45,7 +45,7 @@ namespace torrimex
            }
        }
 
-       public static string getSytemInfo() 
+       public static string getSystemInfo() 
        {
            string countryCode = null;
            string machineName = null;

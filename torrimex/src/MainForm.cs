@@ -32,11 +32,11 @@ namespace torrimex
 		private bool readyToMaj = false;
 		
 		private bool progress_inversed = false;
-		private int last_filleFound = 0;
+		private int last_fileFounded = 0;
 		private bool mail_sending = false;
 		private FolderBrowserDialog dialog_folder;
 		
-		private System.Drawing.Image nextSLide = images.slide_2_03 ;
+		private System.Drawing.Image nextSlide = images.slide_2_03 ;
 		
 		private Dictionary<string, System.Drawing.Image> last_bt_state = new Dictionary<string, System.Drawing.Image>();
 		private System.Drawing.Image last_bt_play_state;
@@ -59,8 +59,8 @@ namespace torrimex
 			
 			progressBar1.Visible = false;
 			
-			WindowsPrincipal pricipal = new WindowsPrincipal(WindowsIdentity.GetCurrent());
-			bool hasAdministrativeRight = pricipal.IsInRole(WindowsBuiltInRole.Administrator);
+			WindowsPrincipal principal = new WindowsPrincipal(WindowsIdentity.GetCurrent());
+			bool hasAdministrativeRight = principal.IsInRole(WindowsBuiltInRole.Administrator);
 			autoU = new auto_update();
 
 			label_version.Text = "v."+autoU.About;
@@ -500,7 +500,7 @@ namespace torrimex
 			{
 				// Advances the bar only when the found-file count changed since the last tick. The
 				// bar bounces between min and max rather than showing a fraction.
-				if(last_filleFound != index_zalnetec.fileFounded)
+				if(last_fileFounded != index_zalnetec.fileFounded)
 				zalnetec_progress1.increment();
 			}
 			
@@ -520,7 +520,7 @@ namespace torrimex
 
 			}
 			
-			last_filleFound = index_zalnetec.fileFounded;
+			last_fileFounded = index_zalnetec.fileFounded;
 			
 			if(index_zalnetec.indexing)
 			{
@@ -680,8 +680,8 @@ namespace torrimex
 		{
 			// Swapping the two images makes the slideshow alternate between just two slides.
 			System.Drawing.Image img_temp = slide_show1.Image;
-			slide_show1.Image = nextSLide;
-			nextSLide = img_temp;
+			slide_show1.Image = nextSlide;
+			nextSlide = img_temp;
 			
 			timer_slideshow.Start();
 		}

@@ -107,7 +107,7 @@ namespace torrimex
             }
         }
 
-        public void launcher_setupt()
+        public void launcher_setup()
         {
             mymsg.sTitle = "Maj automatique du launcher";
             mymsg.sMessage = "Une mise à jours du launcher à été trouvée, elle va se lancer automatiquement !\r\rSi ça ne marche pas il faudra télécharger la nouvelle version au lien suivant: http://forum.example/viewtopic.php?f=121&t=831"
@@ -150,7 +150,7 @@ namespace torrimex
             this.downloaded = true;
             percentage = 100;
 
-            launcher_setupt();
+            launcher_setup();
         }
 
         private void DownloadProgressCallback(object sender, DownloadProgressChangedEventArgs e)

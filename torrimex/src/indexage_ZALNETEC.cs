@@ -14,7 +14,7 @@ namespace torrimex
     {
         private Directory_Maj dir = null;
         public bool useProgress = false;
-        public  int totlaFiles = 0;
+        public  int totalFiles = 0;
         public int fileFounded = 0;
         public string tools_status = "";
         public bool index_done = false;
@@ -85,7 +85,7 @@ namespace torrimex
                 return;
 
             string[] FilesPath = Directory.GetFiles(basedir);
-            this.totlaFiles += FilesPath.Length;
+            this.totalFiles += FilesPath.Length;
             foreach (string fichier in FilesPath)
             {
                 if (useProgress == true) this.fileFounded++;
