@@ -51,9 +51,8 @@ namespace torrimex
         public void fillSettings()
         {
              Common.ste.ReadConfig(false);
-            string mdp = "nullnull";
-            mdp = Common.ste.GetOption("volume", "null_null");
-            if (mdp == "null_null" || mdp.Contains('.'))
+            string volume = Common.ste.GetOption("volume", "null_null");
+            if (volume == "null_null" || volume.Contains('.'))
             {
                 Common.ste.SetOption("volume", "50");
             }
