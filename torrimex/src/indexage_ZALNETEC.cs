@@ -51,13 +51,13 @@ namespace torrimex
 
         public void closeIndexFile(String filename)
         {
-            Stream materialStream = File.Open(filename, FileMode.Create);
-            BinaryFormatter materialSerializer = new BinaryFormatter();
-            materialSerializer.AssemblyFormat = FormatterAssemblyStyle.Simple;
+            Stream stream = File.Open(filename, FileMode.Create);
+            BinaryFormatter formatter = new BinaryFormatter();
+            formatter.AssemblyFormat = FormatterAssemblyStyle.Simple;
 
-            materialSerializer.Serialize(materialStream, this.dir);
+            formatter.Serialize(stream, this.dir);
 
-            materialStream.Close();
+            stream.Close();
             this.index_done = true;
 
         }
@@ -98,13 +98,13 @@ namespace torrimex
                 {
                     my_path = fichier;
                 }
-                Files_Maj dir2 = new Files_Maj();
-                dir2.path = my_path;
+                Files_Maj file_maj = new Files_Maj();
+                file_maj.path = my_path;
                 FileInfo file_info = new FileInfo(fichier);
-                dir2.size = file_info.Length;
-                dir2.md5Checksum = Common.getMd5Checksum(fichier);
-                dir2.lastModified = file_info.LastWriteTime;
-                dir.files.Add(dir2.path, dir2);
+                file_maj.size = file_info.Length;
+                file_maj.md5Checksum = Common.getMd5Checksum(fichier);
+                file_maj.lastModified = file_info.LastWriteTime;
+                dir.files.Add(file_maj.path, file_maj);
 
             }
             foreach (string Dir in Directory.GetDirectories(basedir))
@@ -121,30 +121,30 @@ namespace torrimex
                 return;
             }
 
-            Stream materialStream_server = File.Open("server.xml", FileMode.Open);
-            BinaryFormatter materialSerializer_server = new BinaryFormatter();
-            materialSerializer_server.AssemblyFormat = FormatterAssemblyStyle.Simple;
-            materialSerializer_server.Binder = new index_binder();
+            Stream stream = File.Open("server.xml", FileMode.Open);
+            BinaryFormatter formatter = new BinaryFormatter();
+            formatter.AssemblyFormat = FormatterAssemblyStyle.Simple;
+            formatter.Binder = new index_binder();
             try
             {
-                server = (Directory_Maj)materialSerializer_server.Deserialize(materialStream_server);
+                server = (Directory_Maj)formatter.Deserialize(stream);
             }
             finally
             {
-                materialStream_server.Close();
+                stream.Close();
             }
 
 
             //fichier client
-            materialStream_server = File.Open("client.xml", FileMode.Open);
-            materialSerializer_server.AssemblyFormat = FormatterAssemblyStyle.Simple;
+            stream = File.Open("client.xml", FileMode.Open);
+            formatter.AssemblyFormat = FormatterAssemblyStyle.Simple;
             try
             {
-                client = (Directory_Maj)materialSerializer_server.Deserialize(materialStream_server);
+                client = (Directory_Maj)formatter.Deserialize(stream);
             }
             finally
             {
-                materialStream_server.Close();
+                stream.Close();
             }
             compareIndex(client, server);
 
@@ -168,30 +168,30 @@ namespace torrimex
                 return;
             }
             //fichier server
-            Stream materialStream_server = File.Open("server.xml", FileMode.Open);
-            BinaryFormatter materialSerializer_server = new BinaryFormatter();
-            materialSerializer_server.AssemblyFormat = FormatterAssemblyStyle.Simple;
-            materialSerializer_server.Binder = new index_binder();
+            Stream stream = File.Open("server.xml", FileMode.Open);
+            BinaryFormatter formatter = new BinaryFormatter();
+            formatter.AssemblyFormat = FormatterAssemblyStyle.Simple;
+            formatter.Binder = new index_binder();
             try
             {
-                server = (Directory_Maj)materialSerializer_server.Deserialize(materialStream_server);
+                server = (Directory_Maj)formatter.Deserialize(stream);
             }
             finally
             {
-                materialStream_server.Close();
+                stream.Close();
             }
 
-            materialStream_server = File.Open("server_last.xml", FileMode.Open);
+            stream = File.Open("server_last.xml", FileMode.Open);
             try
             {
-                materialSerializer_server.AssemblyFormat = FormatterAssemblyStyle.Simple;
-                client = (Directory_Maj)materialSerializer_server.Deserialize(materialStream_server);
+                formatter.AssemblyFormat = FormatterAssemblyStyle.Simple;
+                client = (Directory_Maj)formatter.Deserialize(stream);
             }
             catch (Exception ex)
             {
                 Common.debug(ex.Message);
             }
-            materialStream_server.Close();
+            stream.Close();
             compareIndex(client, server);
 
         }
@@ -204,14 +204,14 @@ namespace torrimex
             foreach (DictionaryEntry entry in client.files)
             {
 
-                Files_Maj files = (Files_Maj)entry.Value;
-                if (!server.files.ContainsKey(files.path))
+                Files_Maj file = (Files_Maj)entry.Value;
+                if (!server.files.ContainsKey(file.path))
                 {
-                    System.IO.File.Delete(Path.Combine(workPath, files.path));
+                    System.IO.File.Delete(Path.Combine(workPath, file.path));
                     if (logBox != null)
-                        Common.debug("Del =>" + files.path, logBox);
+                        Common.debug("Del =>" + file.path, logBox);
                     else
-                        Common.debug("Del =>" + files.path);
+                        Common.debug("Del =>" + file.path);
                 }
             }
 
@@ -219,36 +219,36 @@ namespace torrimex
             file_list = new string[0];
                 foreach (DictionaryEntry entry in server.files)
                 {
-                    Files_Maj files = (Files_Maj)entry.Value;
+                    Files_Maj file = (Files_Maj)entry.Value;
 
-                    if (!client.files.ContainsKey(files.path))
+                    if (!client.files.ContainsKey(file.path))
                     {
                         //telecharger fichier manquant
-                        Addcounter.Add(files.path, files);
-                        file_list = Common.AddToStringArray(file_list,files.path);
-                        total_octect += files.size;
+                        Addcounter.Add(file.path, file);
+                        file_list = Common.AddToStringArray(file_list,file.path);
+                        total_octect += file.size;
                         if (logBox != null)
-                            Common.debug("Add =>" + files.path, logBox,true);
+                            Common.debug("Add =>" + file.path, logBox,true);
                         else
-                            Common.debug("Add =>" + files.path,true);
+                            Common.debug("Add =>" + file.path,true);
                     }
                     else
                     {
-                        Files_Maj c_file =  (Files_Maj)client.files[files.path];
-                        if (c_file.md5Checksum != files.md5Checksum)
+                        Files_Maj c_file =  (Files_Maj)client.files[file.path];
+                        if (c_file.md5Checksum != file.md5Checksum)
                         {
-                            Addcounter.Add(files.path, files);
-                            file_list = Common.AddToStringArray(file_list, files.path);
-                            total_octect += files.size;
+                            Addcounter.Add(file.path, file);
+                            file_list = Common.AddToStringArray(file_list, file.path);
+                            total_octect += file.size;
                             //miseajour
                             if (logBox != null)
                             {
-                                Common.debug("Update =>" + files.path, logBox,true);
+                                Common.debug("Update =>" + file.path, logBox,true);
                             }
                             else
                             {
-                                Common.debug("Update =>" + files.path,true);
-                                Common.debug("MD5_client =>" + c_file.md5Checksum + " != " + files.md5Checksum);
+                                Common.debug("Update =>" + file.path,true);
+                                Common.debug("MD5_client =>" + c_file.md5Checksum + " != " + file.md5Checksum);
                             }
 
 
@@ -257,7 +257,7 @@ namespace torrimex
                         {
                             //rien faire sont identiques
                             if (logBox != null)
-                                Common.debug("No change =>" + files.path, logBox,true);
+                                Common.debug("No change =>" + file.path, logBox,true);
 
                         }
                     }
