@@ -94,7 +94,7 @@ namespace torrimex
 			FormReady();
 		}
 		
-		public void testIntro()
+		public void playIntro()
 		{
 			string sProjectDirectory	= Directory.GetCurrentDirectory();
 			// The path is relative to the current directory, not the executable's folder.
@@ -102,7 +102,7 @@ namespace torrimex
 			
 			intro = new zalnetec_anim();
 			intro.owner_panel = webBrowser1;
-			intro.test(sPath);
+			intro.play(sPath);
 			
 		}
 		
@@ -130,7 +130,7 @@ namespace torrimex
 			webBrowser1.Width = 879;
 			webBrowser1.Height = 569;
 			
-			testIntro();
+			playIntro();
 			
 			if(Common.ste.GetOption("nightly_mode", "0") == "1")
 			{
@@ -615,7 +615,7 @@ namespace torrimex
 		void Button1Click(object sender, EventArgs e)
 		{
 			webBrowser1.Visible = true;
-			testIntro();
+			playIntro();
 		}
 		
 		void Panel_bt_minizeClick(object sender, EventArgs e)

@@ -101,7 +101,7 @@ namespace torrimex
 			{
 				zalnetec_anim a = new zalnetec_anim();
 				a.owner_panel = webBrowser1;
-				a.test(Common.sfpsettings.AnnimUrl);
+				a.play(Common.sfpsettings.AnnimUrl);
 			}
 			else
 			{

@@ -17,7 +17,7 @@ namespace torrimex
 
         }
 
-        public void test(string path)
+        public void play(string path)
         {
             Common.debug("path webanim => " + path);
             try
