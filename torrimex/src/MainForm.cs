@@ -26,7 +26,7 @@ namespace torrimex
 	
 		public string workPath;
 		private bool first_check = true;
-		private int min = 0;
+		private int speed_ticks = 0;
 		
 		private bool downloading = false;
 		private bool readyToMaj = false;
@@ -123,7 +123,7 @@ namespace torrimex
 			
 			tool_status.Text = "en attente";
 
-			this.folder_path = this.dialog_folder.SelectedPath.ToString();
+			this.folder_path = this.dialog_folder.SelectedPath;
 			this.workPath = this.folder_path;
 			this.index_zalnetec.workPath = this.folder_path;
 			// The browser matches ClientSize (879x569), so the intro covers the whole form.
@@ -141,9 +141,8 @@ namespace torrimex
 
 		public bool check_folder()
 		{
-			bool retour = false;
 			// A folder counts as the game folder only if arma3.exe is in it.
-			retour = File.Exists(folder_path+"//arma3.exe");
+			bool retour = File.Exists(folder_path+"//arma3.exe");
 			correct_folder = retour;
 		
 			if(retour)
@@ -184,7 +183,7 @@ namespace torrimex
 			if (result == DialogResult.OK)
 			{
 				
-				folder_path = this.dialog_folder.SelectedPath.ToString();
+				folder_path = this.dialog_folder.SelectedPath;
 				folder_changed();
 			}
 		}
@@ -243,14 +242,14 @@ namespace torrimex
 			// Both bars share a 10^8 scale, which fits in an int and overrides the designer's
 			// 1,000,000, so one int value can drive both. Timer_indexTick sets
 			// zalnetec_progress1.max to 200, so this must run again before every download.
-			progressBar1.Maximum = (int)(Math.Pow((Double)10, 8))  ;
+			progressBar1.Maximum = (int)Math.Pow(10, 8);
 			progressBar1.Value = 0;
 			
 			zalnetec_progress1.usePercent = true;
 			zalnetec_progress1.resetProgressPos();
 			zalnetec_progress1.setVal(zalnetec_progress1.min);
 			
-			zalnetec_progress1.max = (int)(Math.Pow((Double)10, 8));
+			zalnetec_progress1.max = Math.Pow(10, 8);
 			
 			this.dl_status.Text = Common.ConvertirTaille(ftp.octect_downloaded)+"/"+Common.ConvertirTaille(index_zalnetec.total_octect);
 		}
@@ -289,17 +288,17 @@ namespace torrimex
 			index_zalnetec.openIndexFile();
 			
 			index_zalnetec.gl_system_Path = workPath;
-			FileStream flx = File.Open("mod_list.txt",FileMode.Open);
-			StreamReader infox = new StreamReader(flx);
-			string mods_infox = infox.ReadToEnd();
-			string[] modsx;
+			FileStream fl = File.Open("mod_list.txt",FileMode.Open);
+			StreamReader info = new StreamReader(fl);
+			string mods_info = info.ReadToEnd();
+			string[] mods;
 			// Each ';'-separated entry becomes workPath + "/" + entry. A trailing ';' yields an
 			// empty entry, which queues workPath + "/" itself.
-			modsx = mods_infox.Split(';');
-			Common.debug("**Mode count => "+modsx.Length, true);
-			flx.Close();
+			mods = mods_info.Split(';');
+			Common.debug("**Mode count => "+mods.Length, true);
+			fl.Close();
 			
-			foreach (var m in modsx) {
+			foreach (var m in mods) {
 				// The file list grows by one element per mod.
 				index_zalnetec.list_toIndexed = Common.AddToStringArray(index_zalnetec.list_toIndexed, workPath+"/"+m);
 			}
@@ -363,10 +362,10 @@ namespace torrimex
 			changeToolSpeed(ftp.cur_speed);
 			
 			// The timer fires every 500 ms, so the speed resets every 5 ticks, about every 2.5 s.
-			this.min++;
-			if(this.min == 5)
+			this.speed_ticks++;
+			if(this.speed_ticks == 5)
 			{
-				this.min = 0;
+				this.speed_ticks = 0;
 				ftp.resetSpeed();
 			}
 			
@@ -472,8 +471,7 @@ namespace torrimex
 			// the mod list. The form then exits right away.
 			string path = "steam://run/107410//"+Common.sfpsettings.param+" "+Common.ste.GetOption("exe_param")+" -mod="+mod_name;
 			Process.Start(path);
-			string output = path;
-			Common.debug("start => "+output);
+			Common.debug("start => "+path);
 			quit();
 		}
 		void NouvelleVersionToolStripMenuItemClick(object sender, EventArgs e)
