@@ -40,7 +40,7 @@ namespace torrimex
             About = string.Format(CultureInfo.InvariantCulture, "{0}.{1}.{2} (r{3})", AssemblyVersion.Major, AssemblyVersion.Minor, AssemblyVersion.Build, AssemblyVersion.Revision);
 
             client.Credentials = new NetworkCredential(server_user, server_pwd);
-            client.DownloadFileCompleted += new AsyncCompletedEventHandler(this.DownloadFileCallback2);
+            client.DownloadFileCompleted += new AsyncCompletedEventHandler(this.DownloadFileCallback);
             client.DownloadProgressChanged += new DownloadProgressChangedEventHandler(this.DownloadProgressCallback);
 
         }
@@ -137,7 +137,7 @@ namespace torrimex
         }
 
 
-        public void DownloadFileCallback2(Object sender, AsyncCompletedEventArgs e)
+        public void DownloadFileCallback(Object sender, AsyncCompletedEventArgs e)
         {
             Common.debug("fin téléchargement du fichier setup");
             this.downloading = false;

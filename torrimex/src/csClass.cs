@@ -324,7 +324,7 @@ namespace torrimex
             ui = obj;
 
             client.Credentials = new NetworkCredential(server_user, server_pwd);
-            client.DownloadFileCompleted += new AsyncCompletedEventHandler(this.DownloadFileCallback2);
+            client.DownloadFileCompleted += new AsyncCompletedEventHandler(this.DownloadFileCallback);
             client.DownloadProgressChanged += new DownloadProgressChangedEventHandler(this.DownloadProgressCallback);
 
         }
@@ -437,11 +437,11 @@ namespace torrimex
         }
 
 
-        public void DownloadFileCallback2(Object sender, AsyncCompletedEventArgs e)
+        public void DownloadFileCallback(Object sender, AsyncCompletedEventArgs e)
         {
             this.sw.Stop();
             this.sw.Reset();
-            this.cur_speed = Common.ConvertirTaille((long)0);
+            this.cur_speed = Common.ConvertirTaille(0L);
             if (e.Error != null || e.Cancelled)
             {
                 // A failed file is not counted, so the download never shows as finished.
@@ -466,8 +466,7 @@ namespace torrimex
                 this.sw.Start();
             }
 
-            string cur_speed = Common.ConvertirTaille((e.BytesReceived / sw.Elapsed.TotalSeconds)) + "/s";
-            this.cur_speed = cur_speed;
+            this.cur_speed = Common.ConvertirTaille(e.BytesReceived / sw.Elapsed.TotalSeconds) + "/s";
 
             this.octect_downloaded = this.octect_downloaded + (e.BytesReceived  - this.octect_downloaded_l);
             this.octect_downloaded_l = e.BytesReceived;
