@@ -17,8 +17,8 @@ namespace torrimex
         }
 
         #region encryptage
-        private int AlgoCrypt(int entree) { int sortie = 256 - entree; return sortie; }         // defini l'algo d'encryptage
-        private int AlgoDecrypt(int entree) { int sortie = 256 - entree; return sortie; }
+        private int AlgoCrypt(int entree) { return 256 - entree; }         // defini l'algo d'encryptage
+        private int AlgoDecrypt(int entree) { return 256 - entree; }
         private string CrypterString(string StringEntree)
         {
             char[] chars = StringEntree.ToCharArray();
@@ -54,14 +54,12 @@ namespace torrimex
 
         public void SaveConfig(bool bCrypted)
         {
-            FileStream ff22;
-            ff22 = File.Open(ConfigFile, FileMode.Create);
+            FileStream fs = File.Open(ConfigFile, FileMode.Create);
 
-            StreamWriter monstreamw;
-            monstreamw = new StreamWriter(ff22);
+            StreamWriter monstreamw = new StreamWriter(fs);
 
             monstreamw.Write(CreateConfigString(bCrypted));
-            monstreamw.Close(); ff22.Close();
+            monstreamw.Close(); fs.Close();
         }
         
         private string CreateConfigString(bool bCrypted)
@@ -88,11 +86,9 @@ namespace torrimex
         {
             if(File.Exists(ConfigFile))
             {
-                FileStream ff13;
-                ff13 = File.Open(ConfigFile, FileMode.Open);
+                FileStream fs = File.Open(ConfigFile, FileMode.Open);
 
-                StreamReader monstreamr;
-                monstreamr = new StreamReader(ff13);
+                StreamReader monstreamr = new StreamReader(fs);
                 if (bCrypted)
                 {
                     TraitementConfigString(DecrypterString(monstreamr.ReadToEnd()));
@@ -101,7 +97,7 @@ namespace torrimex
                 {
                     TraitementConfigString(monstreamr.ReadToEnd());
                 }
-                monstreamr.Close(); ff13.Close();
+                monstreamr.Close(); fs.Close();
             }
         }
 
@@ -109,15 +105,7 @@ namespace torrimex
         {
 
             // separation des options du fichier de config
-            string[] Separ;
-            string[] split;
-
-            string[] test = new string[1];
-            test[0] = "$$$";
-
-            Separ = test;
-
-            split = ConfigString.Split(Separ, StringSplitOptions.None);
+            string[] split = ConfigString.Split(new string[] { "$$$" }, StringSplitOptions.None);
             // boucle de separation et de traitement
             for (int i = 0; i < split.Length; i++)
             {
@@ -140,15 +128,7 @@ namespace torrimex
         }
         private void SetOption(string Option)
         {
-            string[] Separ;
-            string[] split;
-
-            string[] test = new string[1];
-            test[0] = "%%%";
-
-            Separ = test;
-
-            split = Option.Split(Separ, StringSplitOptions.None);
+            string[] split = Option.Split(new string[] { "%%%" }, StringSplitOptions.None);
             if (split.Length == 2)
             {
                 SetOption(split[0], split[1]);
@@ -202,14 +182,12 @@ namespace torrimex
 
         public void SetDefaultConfig(string Default_option)
         {
-            FileStream ff4;
-            ff4 = File.Open(ConfigFile, FileMode.Create);
+            FileStream fs = File.Open(ConfigFile, FileMode.Create);
 
-            StreamWriter monstreamw;
-            monstreamw = new StreamWriter(ff4);
+            StreamWriter monstreamw = new StreamWriter(fs);
 
             monstreamw.Write(Default_option);
-            monstreamw.Close(); ff4.Close();
+            monstreamw.Close(); fs.Close();
         }
     }
 }
