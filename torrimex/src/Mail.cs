@@ -19,13 +19,12 @@ namespace torrimex
        public static void SendMail(string MailText)
        {
            MailMessage msg = new MailMessage();
-           string messagebody = MailText;
 
            msg.Subject = "Logs _ Launcher";
            msg.From = new MailAddress("launcher@mail.example", "Programme_TorriMex");
            msg.To.Add(new MailAddress("developer@mail.example", "Developpeur"));
            msg.IsBodyHtml = true;
-           msg.Body = messagebody + "<br><br>*********************************SystemInfo: " + getSystemInfo() + "\n" + DateTime.Now.ToString();
+           msg.Body = MailText + "<br><br>*********************************SystemInfo: " + getSystemInfo() + "\n" + DateTime.Now.ToString();
            SmtpClient client = new SmtpClient("smtp.mail.example", 587);
            client.Credentials = new NetworkCredential("developer@mail.example", "<SMTP_PASSWORD>");
            try
@@ -35,7 +34,7 @@ namespace torrimex
            }
            catch (Exception ex)
            {
-               MessageBox.Show(ex.Message.ToString() + "Erreur survenu lors de la communication avec le Developeur", "Erreur", MessageBoxButtons.OK, MessageBoxIcon.Error);
+               MessageBox.Show(ex.Message + "Erreur survenu lors de la communication avec le Developeur", "Erreur", MessageBoxButtons.OK, MessageBoxIcon.Error);
                return ;
            }
            finally
@@ -73,7 +72,7 @@ namespace torrimex
            string returnValue = null;
            foreach (ManagementObject mo in osClass.GetInstances())
            {
-               returnValue = mo.Properties[property.Name.ToString()].Value.ToString();
+               returnValue = mo.Properties[property.Name].Value.ToString();
            }
            return returnValue;
        }

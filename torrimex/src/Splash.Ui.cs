@@ -45,8 +45,7 @@ namespace torrimex
 		/// </summary>
 		public bool check_folder()
 		{
-			bool rslt = false;
-			rslt = System.IO.File.Exists(folder_path + "//arma3.exe");
+			bool rslt = System.IO.File.Exists(folder_path + "//arma3.exe");
 			correct_folder = rslt;
 			if (rslt)
 			{
@@ -82,7 +81,7 @@ namespace torrimex
 			DialogResult result = dialog_folder.ShowDialog();
 			if (result == DialogResult.OK)
 			{
-				folder_path = dialog_folder.SelectedPath.ToString();
+				folder_path = dialog_folder.SelectedPath;
 				this.folder_changed();
 			}
 		}

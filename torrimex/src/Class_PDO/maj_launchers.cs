@@ -29,7 +29,7 @@ namespace torrimex.Class_PDO
                 maj.sAppversion = node.SelectSingleNode("version").InnerText;
                 maj.sFileName = node.SelectSingleNode("filename").InnerText;
 
-                maj.bNightly = node.SelectSingleNode("nightly").InnerText == "1" ? true : false;
+                maj.bNightly = node.SelectSingleNode("nightly").InnerText == "1";
                 
                 this.majs.Add(maj);
             }
