@@ -27,12 +27,12 @@ namespace lorvano
 
         public void increment()
         {
-            this.changeP1(this.step);
+            this.changeVal(this.step);
         }
 
         public void decrement()
         {
-            this.changeP1(checked(0 - this.step));
+            this.changeVal(checked(-this.step));
         }
 
         public void setVal(double newVal)
@@ -40,7 +40,7 @@ namespace lorvano
             // A value past either end is held to it, so val stays within min..max.
             this.val = Math.Max(this.min, Math.Min(this.max, newVal));
             // A zero step only redraws the bar and caption for the new value.
-            this.changeP1(0);
+            this.changeVal(0);
         }
 
         public void setText(string str)
@@ -58,22 +58,21 @@ namespace lorvano
             this.label1.ForeColor = newColor;
         }
 
-        public void changeP1(int nWidth)
+        public void changeVal(int nStep)
         {
-            // Usable bar length inside the box; 18 matches 0x12 below. With the designer box width
-            // 563, MaxWidth is 545, and val 50 of max 100 rounds 272.5 to 272.
-            this.MaxWidth = checked(this.box.Width - 18);
+            // Usable bar length inside the box. With the designer box width 563, MaxWidth is 545,
+            // and val 50 of max 100 rounds 272.5 to 272.
+            this.MaxWidth = this.box.Width - 18;
             // Steps that would leave min..max are ignored, not clamped, so val, bar and caption
             // all stay unchanged.
-            if ((this.val + nWidth <= this.max) && (this.val + nWidth >= this.min))
+            if ((this.val + nStep <= this.max) && (this.val + nStep >= this.min))
             {
-                this.val += nWidth;
-                nWidth = Convert.ToInt32(Math.Round(Convert.ToDouble((double)((this.val / this.max) * this.MaxWidth))));
-                this.bar.Width = nWidth;
+                this.val += nStep;
+                this.bar.Width = Convert.ToInt32(Math.Round((this.val / this.max) * this.MaxWidth));
                 if (this.val == this.max)
                 {
                     // Fills the whole length at max so rounding cannot leave a gap.
-                    this.bar.Width = checked(this.box.Width - 0x12);
+                    this.bar.Width = (int)this.MaxWidth;
                 }
                 if (this.usePercent)
                 {
@@ -109,20 +108,20 @@ namespace lorvano
             this.box.Controls.Add(this.bar);
             this.box.Location = new Point(6, 8);
             this.box.Name = "box";
-            this.box.Size = new Size(0x233, 0x17);
+            this.box.Size = new Size(563, 23);
             this.box.TabIndex = 0;
             this.bar.BackgroundImage = (Image)manager.GetObject("bar.BackgroundImage");
             this.bar.BackgroundImageLayout = ImageLayout.Stretch;
             this.bar.Controls.Add(this.label1);
             this.bar.Location = new Point(7, 5);
             this.bar.Name = "bar";
-            this.bar.Size = new Size(0x180, 13);
+            this.bar.Size = new Size(384, 13);
             this.bar.TabIndex = 0;
             this.label1.Dock = DockStyle.Fill;
             this.label1.ForeColor = Color.White;
             this.label1.Location = new Point(0, 0);
             this.label1.Name = "label1";
-            this.label1.Size = new Size(0x180, 13);
+            this.label1.Size = new Size(384, 13);
             this.label1.TabIndex = 0;
             this.label1.Text = "label1";
             this.label1.TextAlign = ContentAlignment.MiddleCenter;
@@ -131,7 +130,7 @@ namespace lorvano
             this.BackColor = Color.Silver;
             base.Controls.Add(this.box);
             base.Name = "zalnetec_progress";
-            base.Size = new Size(0x23f, 0x25);
+            base.Size = new Size(575, 37);
             this.box.ResumeLayout(false);
             this.bar.ResumeLayout(false);
             base.ResumeLayout(false);
