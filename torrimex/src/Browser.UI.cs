@@ -58,18 +58,18 @@ namespace torrimex
 		/// Offset of the cursor in the clicked control; panel1 sits at client (0,0), so it equals
 		/// the form offset.
 		/// </summary>
-		void MainFormMouseDown(object sender, MouseEventArgs e)
+		void ZALNETECBrowserMouseDown(object sender, MouseEventArgs e)
 		{
 			_dragging = true;
             _start_point = new Point(e.X, e.Y);
 		}
 		
-		void MainFormMouseUp(object sender, MouseEventArgs e)
+		void ZALNETECBrowserMouseUp(object sender, MouseEventArgs e)
 		{
 			_dragging = false;
 		}
 		
-		void MainFormMouseMove(object sender, MouseEventArgs e)
+		void ZALNETECBrowserMouseMove(object sender, MouseEventArgs e)
 		{
 			if (_dragging)
 			{
@@ -83,7 +83,7 @@ namespace torrimex
 		/// <summary>
 		/// A fast move outside the control ends the drag.
 		/// </summary>
-		void MainFormMouseLeave(object sender, EventArgs e)
+		void ZALNETECBrowserMouseLeave(object sender, EventArgs e)
 		{
 			_dragging = false;
 		}
@@ -126,10 +126,10 @@ namespace torrimex
 			this.panel1.Name = "panel1";
 			this.panel1.Size = new Size(848, 23);
 			this.panel1.TabIndex = 6;
-			this.panel1.MouseDown += new MouseEventHandler(this.MainFormMouseDown);
-			this.panel1.MouseLeave += new EventHandler(this.MainFormMouseLeave);
-			this.panel1.MouseMove += new MouseEventHandler(this.MainFormMouseMove);
-			this.panel1.MouseUp += new MouseEventHandler(this.MainFormMouseUp);
+			this.panel1.MouseDown += new MouseEventHandler(this.ZALNETECBrowserMouseDown);
+			this.panel1.MouseLeave += new EventHandler(this.ZALNETECBrowserMouseLeave);
+			this.panel1.MouseMove += new MouseEventHandler(this.ZALNETECBrowserMouseMove);
+			this.panel1.MouseUp += new MouseEventHandler(this.ZALNETECBrowserMouseUp);
 			// 
 			// button3
 			// 
@@ -210,10 +210,10 @@ namespace torrimex
 			this.Opacity = 0.9D;
 			this.StartPosition = FormStartPosition.CenterParent;
 			this.Text = "ZALNETECBrowser";
-			this.MouseDown += new MouseEventHandler(this.MainFormMouseDown);
-			this.MouseLeave += new EventHandler(this.MainFormMouseLeave);
-			this.MouseMove += new MouseEventHandler(this.MainFormMouseMove);
-			this.MouseUp += new MouseEventHandler(this.MainFormMouseUp);
+			this.MouseDown += new MouseEventHandler(this.ZALNETECBrowserMouseDown);
+			this.MouseLeave += new EventHandler(this.ZALNETECBrowserMouseLeave);
+			this.MouseMove += new MouseEventHandler(this.ZALNETECBrowserMouseMove);
+			this.MouseUp += new MouseEventHandler(this.ZALNETECBrowserMouseUp);
 			this.panel1.ResumeLayout(false);
 			this.panel1.PerformLayout();
 			this.panel3.ResumeLayout(false);
