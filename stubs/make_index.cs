@@ -16,7 +16,7 @@ static class make_index
 		{
 			index.list_toIndexed = Common.AddToStringArray(index.list_toIndexed, root + "/" + m);
 		}
-		index.launcheIndexQueue();
+		index.launchIndexQueue();
 		index.closeIndexFile(Path.Combine(root, "server.xml"));
 	}
 }

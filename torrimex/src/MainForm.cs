@@ -254,7 +254,7 @@ namespace torrimex
 			this.dl_status.Text = Common.ConvertirTaille(ftp.octect_downloaded)+"/"+Common.ConvertirTaille(index_zalnetec.total_octect);
 		}
 		
-		public void launche_Maj()
+		public void launch_Maj()
 		{
 			downloading = true;
 			this.bt_play.Enabled = false;
@@ -304,7 +304,7 @@ namespace torrimex
 			}
 			
 			index_zalnetec.useProgress = true;
-			index_zalnetec.launcheIndexQueue();
+			index_zalnetec.launchIndexQueue();
 			// The index is written to client.xml and then read back. The reading must follow the
 			// close.
 			index_zalnetec.closeIndexFile("client.xml");
@@ -524,8 +524,8 @@ namespace torrimex
 			{
 				this.timer_index.Enabled = true;
 			}else{			
-				// Indexing has ended. showMajInfo must come before launche_Maj, because
-				// launche_Maj sets the final state of bt_play.
+				// Indexing has ended. showMajInfo must come before launch_Maj, because
+				// launch_Maj sets the final state of bt_play.
 				if(index_zalnetec.index_done)
 				{
 					timer_index.Enabled = false;
@@ -533,7 +533,7 @@ namespace torrimex
 					index_zalnetec.indexing = false;
 					showMajInfo();
 					
-					launche_Maj();
+					launch_Maj();
 				}
 			}
 		}

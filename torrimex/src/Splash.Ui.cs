@@ -96,11 +96,11 @@ namespace torrimex
 		
 		public void FormReady()
 		{
-			if (Common.sfpsettings.UseAnnim)
+			if (Common.sfpsettings.UseAnim)
 			{
 				zalnetec_anim a = new zalnetec_anim();
 				a.owner_panel = webBrowser1;
-				a.play(Common.sfpsettings.AnnimUrl);
+				a.play(Common.sfpsettings.AnimUrl);
 			}
 			else
 			{

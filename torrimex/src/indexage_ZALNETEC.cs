@@ -61,7 +61,7 @@ namespace torrimex
             this.index_done = true;
 
         }
-        public void launcheIndexQueue()
+        public void launchIndexQueue()
         {
             foreach (String path in this.list_toIndexed)
             {

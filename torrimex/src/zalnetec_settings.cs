@@ -27,8 +27,8 @@ namespace torrimex
 
         public bool server_mod = false;
 
-        public bool UseAnnim = true;
-        public string AnnimUrl = String.Format("file:///{0}/data/anim.html", System.IO.Directory.GetCurrentDirectory());
+        public bool UseAnim = true;
+        public string AnimUrl = String.Format("file:///{0}/data/anim.html", System.IO.Directory.GetCurrentDirectory());
         public string test = "coucou";
 
         public string url_launchingGate = "http://launcher-server.example/gate/stat_enter.php";
